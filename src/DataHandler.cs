@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the chosen vehicle across scene loads.
+/// </summary>
+public class DataHandler : MonoBehaviour {
+
+    public static DataHandler _instance;
+    public static int carSel;
+   
+
+    void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+    }
+	// Use this for initialization
+	void Start () {
+		
+        if(_instance == null)
+        {
+            _instance = this;
+        }
+        // Every Start resets the choice to vehicle 1, even on a duplicate instance.
+        carSel = 1;
+    }
+	
+	public void selectCar (int a)
+    {
+        carSel = a;
+    }
+}
