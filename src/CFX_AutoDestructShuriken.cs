@@ -12,14 +12,22 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
     }
 	
 	/// <summary>
-	/// Restarted on every enable; waits in half-second steps for as long as the object stays
-	/// active.
+	/// Restarted on every enable; every half second, once the particles with their children are done,
+	/// deactivates the object (OnlyDeactivate) or destroys it, and stops checking.
 	/// </summary>
 	IEnumerator CheckIfAlive ()
 	{
 		while(true)
 		{
 			yield return new WaitForSeconds(0.5f);
+			if(!GetComponent<ParticleSystem>().IsAlive(true))
+			{
+				if(OnlyDeactivate)
+					gameObject.SetActive(false);
+				else
+					Destroy(gameObject);
+				break;
+			}
 		}
 	}
 }

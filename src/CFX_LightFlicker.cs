@@ -14,6 +14,7 @@ public class CFX_LightFlicker : MonoBehaviour
     
 	void Awake()
 	{
+		baseIntensity = GetComponent<Light>().intensity;
     }
 
     void OnEnable()
@@ -26,5 +27,7 @@ public class CFX_LightFlicker : MonoBehaviour
     
     void Update()
     {
+        Light light = GetComponent<Light>();
+        light.intensity = Mathf.Lerp(light.intensity, Random.Range(minIntensity, maxIntensity), smoothFactor);
     }
 }

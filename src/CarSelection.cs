@@ -16,16 +16,16 @@ public class CarSelection : MonoBehaviour {
     public void OnCarChangeBtn(int value)
     {
        
-        // Wraps the index: stepping up to 4 goes to 0, stepping down to 0 or below goes to 4.
-        // arry1 must hold at least five colours or index 4 is out of range.
+        // Wraps the index over arry1's length: stepping past the last colour gives the first, and
+        // stepping back from the first gives the last.
         currentCarNumber += value;
-        if(currentCarNumber >= 4)
+        if(currentCarNumber >= arry1.Length)
         {
             currentCarNumber = 0;
         }
-        else if(currentCarNumber<= 0)
+        else if(currentCarNumber< 0)
         {
-            currentCarNumber = 4;
+            currentCarNumber = arry1.Length - 1;
         }
         truck.gameObject.GetComponent<Renderer>().material.color = arry1[currentCarNumber];
         truck1.gameObject.GetComponent<Renderer>().material.color = arry1[currentCarNumber];

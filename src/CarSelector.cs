@@ -32,6 +32,7 @@ public class CarSelector : MonoBehaviour {
         torando4.SetActive(false);
         
         carSelected = 1;
+        DataHandler._instance.selectCar(1);
     }
     public void Truck2Select()
     {
@@ -41,6 +42,7 @@ public class CarSelector : MonoBehaviour {
         torando4.SetActive(false);
         
         carSelected = 2;
+        DataHandler._instance.selectCar(2);
     }
     public void Truck3Select()
     {
@@ -49,6 +51,7 @@ public class CarSelector : MonoBehaviour {
         Truck3.SetActive(true);
         torando4.SetActive(false);
         carSelected = 3;
+        DataHandler._instance.selectCar(3);
 
     }
     public void Truck4Select()
@@ -58,6 +61,7 @@ public class CarSelector : MonoBehaviour {
         Truck3.SetActive(false);
         torando4.SetActive(true);
         carSelected = 4;
+        DataHandler._instance.selectCar(4);
     }
     /// <summary>
     /// Re-applies the count-based choice every frame, so after Next or previus is used it overrides
