@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -73,11 +74,14 @@ namespace Poly2Tri
             {
                 kept.Add( (a, b) );
                 kept.Add( (b, a) );
-                while( !tris.Any( t => Has( t, a, b ) || Has( t, b, a ) ) && FlipCrossing( p, tris, a, b ) )
+                // An edge crossing a-b whose two triangles make a convex quad.
+                while( !tris.Any( t => Has( t, a, b ) || Has( t, b, a ) )
+                    && FlipFirst( tris, ( u, v, w, o ) => Crosses( p, u, v, a, b ) && Crosses( p, w, Third( o, u, v ), u, v ) ) )
                 {
                 }
             }
-            while( FlipIllegal( p, tris, kept ) )
+            // An edge, not a kept one, whose far point lies inside its triangle's circumcircle.
+            while( FlipFirst( tris, ( u, v, w, o ) => !kept.Contains( (u, v) ) && InCircle( p, u, v, w, Third( o, u, v ) ) ) )
             {
             }
 
@@ -91,9 +95,10 @@ namespace Poly2Tri
         }
 
         /// <summary>
-        /// Flips one edge that crosses a-b and whose two triangles make a convex quad.
+        /// Flips the first edge u-v, of a triangle (u, v, w) with neighbour o across it, for which
+        /// flips(u, v, w, o) holds.
         /// </summary>
-        private static bool FlipCrossing( List<TriangulationPoint> p, List<int[]> tris, int a, int b )
+        private static bool FlipFirst( List<int[]> tris, Func<int, int, int, int[], bool> flips )
         {
             foreach( int[] t in tris )
             {
@@ -101,28 +106,7 @@ namespace Poly2Tri
                 {
                     int u = t[j], v = t[( j + 1 ) % 3], w = t[( j + 2 ) % 3];
                     int[] o = tris.FirstOrDefault( x => Has( x, v, u ) );
-                    if( o != null && Crosses( p, u, v, a, b ) && Crosses( p, w, Third( o, u, v ), u, v ) )
-                    {
-                        Flip( t, o, u, v, w );
-                        return true;
-                    }
-                }
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// Flips one edge, not a kept one, whose far point lies inside its triangle's circumcircle.
-        /// </summary>
-        private static bool FlipIllegal( List<TriangulationPoint> p, List<int[]> tris, HashSet<(int, int)> kept )
-        {
-            foreach( int[] t in tris )
-            {
-                for( int j = 0; j < 3; j++ )
-                {
-                    int u = t[j], v = t[( j + 1 ) % 3], w = t[( j + 2 ) % 3];
-                    int[] o = kept.Contains( (u, v) ) ? null : tris.FirstOrDefault( x => Has( x, v, u ) );
-                    if( o != null && InCircle( p, u, v, w, Third( o, u, v ) ) )
+                    if( o != null && flips( u, v, w, o ) )
                     {
                         Flip( t, o, u, v, w );
                         return true;
