@@ -20,6 +20,11 @@ public class DataHandler : MonoBehaviour {
         {
             _instance = this;
         }
+        else
+        {
+            // A copy brought by a later load of the scene is removed, so only the first one lives on.
+            Destroy(gameObject);
+        }
         // Every Start resets the choice to vehicle 1, even on a duplicate instance.
         carSel = 1;
     }

@@ -15,18 +15,22 @@ public class Raycast : MonoBehaviour {
         {
            
             // A hit tagged Buildibg is made mostly transparent (alpha 0.1); any other hit is set
-            // to _Mode 3 and full alpha.
-            if (hit.collider.gameObject.tag=="Buildibg")
+            // to _Mode 3 and full alpha. A hit with no Renderer, such as a trigger or an invisible
+            // wall, is left as it is.
+            Renderer hitRenderer = hit.collider.gameObject.GetComponent<Renderer>();
+            if (hitRenderer != null)
             {
-                // The hit object needs a Renderer, and reading material gives it its own material
-                // instance.
-                hit.collider.gameObject.GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0.1f);
-                Debug.Log("HitBuilding");
-            }
-            else
-            {
-                hit.collider.gameObject.GetComponent<Renderer>().material.SetFloat("_Mode", 3f);
-                hit.collider.gameObject.GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 1f);
+                if (hit.collider.gameObject.tag=="Buildibg")
+                {
+                    // Reading material gives the hit object its own material instance.
+                    hitRenderer.material.color = new Color(1f, 1f, 1f, 0.1f);
+                    Debug.Log("HitBuilding");
+                }
+                else
+                {
+                    hitRenderer.material.SetFloat("_Mode", 3f);
+                    hitRenderer.material.color = new Color(1f, 1f, 1f, 1f);
+                }
             }
             Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * hit.distance, Color.yellow);
 

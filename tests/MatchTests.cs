@@ -223,6 +223,10 @@ public class MatchTests : StandIn
         Run(1);
         Assert.Equal(3, material.GetFloat("_Mode"));
         Assert.Equal(1, material.color.a);
+        var wall = new GameObject();
+        wall.transform.position = building.transform.position - new Vector3(0, 0, 5);
+        wall.AddComponent<BoxCollider>();
+        Run(1);
     }
 
     [Fact]
