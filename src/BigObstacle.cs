@@ -12,7 +12,7 @@ public class BigObstacle : MonoBehaviour {
 
 	public static BigObstacle _instance;
 	private GameObject canvas_;
-	Vector3 po;
+	Vector3 spawnPosition;
     public Text scoretext;
     private static int scorecount;
     public AudioSource audio;
@@ -25,7 +25,7 @@ public class BigObstacle : MonoBehaviour {
 		{
 			_instance = this;
 		}
-		po = transform.position;
+		spawnPosition = transform.position;
 		
 
 	}
@@ -75,12 +75,12 @@ public class BigObstacle : MonoBehaviour {
         {
             Handheld.Vibrate();
             StartCoroutine(Destroyobject(gameObject));
-			GameObject tt = Instantiate(Resources.Load("30score")) as GameObject;
-			tt.transform.SetParent (canvas_.transform);
-			Vector3 temp = tt.transform.localPosition;
-			temp.x = 0;
-			temp.y = 145;
-			tt.transform.localPosition = temp;
+			GameObject scorePopup = Instantiate(Resources.Load("30score")) as GameObject;
+			scorePopup.transform.SetParent (canvas_.transform);
+			Vector3 popupPosition = scorePopup.transform.localPosition;
+			popupPosition.x = 0;
+			popupPosition.y = 145;
+			scorePopup.transform.localPosition = popupPosition;
             ScoreManager._instance.Score( 30 );
             rotate = false;
             // Parenting the obstacle to the collector makes it ride along with that vehicle until

@@ -8,7 +8,7 @@ public class MediamObstacle : MonoBehaviour {
 
 	public static MediamObstacle _instance;
 	GameObject canvas_;
-	Vector3 po;
+	Vector3 spawnPosition;
 	public Text scoretext;
 	static int scorecount;
 	private bool rotate = true;
@@ -25,7 +25,7 @@ public class MediamObstacle : MonoBehaviour {
 		{
 			_instance = this;
 		}
-		po = transform.position;
+		spawnPosition = transform.position;
 
 	}
 	
@@ -70,13 +70,13 @@ public class MediamObstacle : MonoBehaviour {
 			if (!mediakobstacle){
 			
 				Handheld.Vibrate ();
-				GameObject gameobject10 = Instantiate (Resources.Load ("20score"))as GameObject;
-				gameobject10.transform.SetParent (canvas_.transform);
-				Vector3 postion = gameobject10.transform.localPosition;
-				postion.x = 0;
+				GameObject scorePopup = Instantiate (Resources.Load ("20score"))as GameObject;
+				scorePopup.transform.SetParent (canvas_.transform);
+				Vector3 popupPosition = scorePopup.transform.localPosition;
+				popupPosition.x = 0;
 				// The popup goes to a fixed canvas-local spot, 145 units above the canvas origin.
-				postion.y = 145;
-				gameobject10.transform.localPosition = postion;
+				popupPosition.y = 145;
+				scorePopup.transform.localPosition = popupPosition;
 				ScoreManager._instance.Score (20);
 				rotate = false;
 				// Parenting makes the obstacle ride with the collector. Disabling the collider

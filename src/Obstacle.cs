@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class Obstacle : MonoBehaviour {
 
 	GameObject canvas_;
-	Vector3 po;
+	Vector3 spawnPosition;
 	public Text scoretext;
 	static int scorecount;
 	public int enemycount;
@@ -16,7 +16,7 @@ public class Obstacle : MonoBehaviour {
 	void Start () {
 		canvas_ = GameObject.FindGameObjectWithTag ("canvas");
 		// The spawn position is restored as the world position when the obstacle is picked up.
-		po = transform.position;
+		spawnPosition = transform.position;
 	}
 	
 	// Update is called once per frame
@@ -29,21 +29,20 @@ public class Obstacle : MonoBehaviour {
 	{
 		if (other.gameObject.tag == "player1") {
 			Handheld.Vibrate ();
-			GameObject gameobject10 = Instantiate (Resources.Load ("10score"))as GameObject;
-			gameobject10.transform.SetParent (canvas_.transform);
-			Vector3 postion = gameobject10.transform.localPosition;
-			postion.x = 0;
-			postion.y = 145;
-			gameobject10.transform.localPosition = postion;
+			GameObject scorePopup = Instantiate (Resources.Load ("10score"))as GameObject;
+			scorePopup.transform.SetParent (canvas_.transform);
+			Vector3 popupPosition = scorePopup.transform.localPosition;
+			popupPosition.x = 0;
+			popupPosition.y = 145;
+			scorePopup.transform.localPosition = popupPosition;
 			ScoreManager._instance.Score (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
 			// Without this, a single obstacle would score again on every later contact.
 			gameObject.GetComponent<Collider>().enabled = false;
 			// This is set after parenting, so the obstacle keeps this offset from the collector
 			// while following it.
-			transform.position = po;
+			transform.position = spawnPosition;
 			// The controller is removed so it no longer drives the obstacle along its spline,
 			// which would fight the new parent.
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
@@ -53,10 +52,9 @@ public class Obstacle : MonoBehaviour {
 			ScoreManager._instance.enemyscore (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		
@@ -64,20 +62,18 @@ public class Obstacle : MonoBehaviour {
 			ScoreManager._instance.enemyscore1 (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		if (other.gameObject.tag == "Enemy2") {
 			ScoreManager._instance.enemyscore2 (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		
@@ -85,10 +81,9 @@ public class Obstacle : MonoBehaviour {
 			ScoreManager._instance.enemyscore3 (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		

@@ -31,14 +31,14 @@ public class Obstacle1 : MonoBehaviour {
 	private bool stop6 = true;
 	private bool stop7 = true;
 	private bool rotate = true;
-	Vector3 po;
+	Vector3 spawnPosition;
 	public Text scoretext;
 	static int scorecount;
 	public int enemycount;
 	// Use this for initialization
 	void Start () {
 		canvas_ = GameObject.FindGameObjectWithTag ("canvas");
-		po = transform.position;
+		spawnPosition = transform.position;
 	}
 	
 	// Update is called once per frame
@@ -122,20 +122,19 @@ public class Obstacle1 : MonoBehaviour {
 
 			StopCoroutine (stopmov ());
 			Handheld.Vibrate ();
-			GameObject gameobject10 = Instantiate (Resources.Load ("10score"))as GameObject;
-			gameobject10.transform.SetParent (canvas_.transform);
-			Vector3 postion = gameobject10.transform.localPosition;
-			postion.x = 0;
-			postion.y = 145;
-			gameobject10.transform.localPosition = postion;
+			GameObject scorePopup = Instantiate (Resources.Load ("10score"))as GameObject;
+			scorePopup.transform.SetParent (canvas_.transform);
+			Vector3 popupPosition = scorePopup.transform.localPosition;
+			popupPosition.x = 0;
+			popupPosition.y = 145;
+			scorePopup.transform.localPosition = popupPosition;
 			ScoreManager._instance.Score (10);
 			rotate = false;
 			// Parenting is overridden visually by the per-frame snap in updatefunction once a stop
 			// flag is false.
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			// The spline controller is removed so it stops moving the obstacle along its path.
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
@@ -147,10 +146,9 @@ public class Obstacle1 : MonoBehaviour {
 			ScoreManager._instance.enemyscore (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		
@@ -159,10 +157,9 @@ public class Obstacle1 : MonoBehaviour {
 			ScoreManager._instance.enemyscore1 (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		if (other.gameObject.tag == "Enemy2") {
@@ -170,10 +167,9 @@ public class Obstacle1 : MonoBehaviour {
 			ScoreManager._instance.enemyscore2 (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		
@@ -182,10 +178,9 @@ public class Obstacle1 : MonoBehaviour {
 			ScoreManager._instance.enemyscore3 (10);
 			rotate = false;
 			transform.parent = other.transform;
-			Vector3 postpo= transform.position;
-			transform.position = postpo+new Vector3(0,10000,0);
+			transform.position += new Vector3(0,10000,0);
 			gameObject.GetComponent<Collider>().enabled = false;
-			transform.position = po;
+			transform.position = spawnPosition;
 			Destroy(gameObject.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController> ());
 		}
 		
