@@ -6,34 +6,34 @@ using UnityEngine.SceneManagement;
 public class CarSelection : MonoBehaviour {
     public Color[] arry1;
     public GameObject truck,truck1;
-    private int currentCarNumber;
+    private int currentColorNumber;
 	// Use this for initialization
 	void Start () {
-        currentCarNumber = 0;
-        truck.gameObject.GetComponent<Renderer>().material.color = arry1[currentCarNumber];
-        truck1.gameObject.GetComponent<Renderer>().material.color = arry1[currentCarNumber];
+        currentColorNumber = 0;
+        truck.gameObject.GetComponent<Renderer>().material.color = arry1[currentColorNumber];
+        truck1.gameObject.GetComponent<Renderer>().material.color = arry1[currentColorNumber];
     }
     public void OnCarChangeBtn(int value)
     {
        
         // Wraps the index over arry1's length: stepping past the last colour gives the first, and
         // stepping back from the first gives the last.
-        currentCarNumber += value;
-        if(currentCarNumber >= arry1.Length)
+        currentColorNumber += value;
+        if(currentColorNumber >= arry1.Length)
         {
-            currentCarNumber = 0;
+            currentColorNumber = 0;
         }
-        else if(currentCarNumber< 0)
+        else if(currentColorNumber< 0)
         {
-            currentCarNumber = arry1.Length - 1;
+            currentColorNumber = arry1.Length - 1;
         }
-        truck.gameObject.GetComponent<Renderer>().material.color = arry1[currentCarNumber];
-        truck1.gameObject.GetComponent<Renderer>().material.color = arry1[currentCarNumber];
+        truck.gameObject.GetComponent<Renderer>().material.color = arry1[currentColorNumber];
+        truck1.gameObject.GetComponent<Renderer>().material.color = arry1[currentColorNumber];
     }
     public void OnPlayBtn()
     {
         // Stored under "ColorNumber" for the next scene to read.
-        PlayerPrefs.SetInt("ColorNumber", currentCarNumber);
+        PlayerPrefs.SetInt("ColorNumber", currentColorNumber);
         SceneManager.LoadScene("Snow1");
     }
 }
