@@ -36,16 +36,15 @@ public class MenuManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        checkupadte();
+        checkupdate();
     }
-    void checkupadte()
+    void checkupdate()
     {
         // Runs every frame: while the field is empty, the stored name is reset to the guest name
         // and overwrites any earlier one.
         if (input.text == string.Empty)
         {
-            string str = "Guestabc";
-            PlayerPrefs.SetString("playername", str);
+            PlayerPrefs.SetString("playername", "Guestabc");
         }
         // notsave 2 shows the rating panel; 1, 3 and 5 hide it; any other value leaves the panel
         // unchanged.
