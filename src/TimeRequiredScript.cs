@@ -16,7 +16,7 @@ public class TimeRequiredScript : MonoBehaviour {
 	// Internal variables of the script
 	int minutes;
 	int seconds;
-	int time2;
+	int secondsLeft;
 
 	// Use this for initialization
 	void Start () {
@@ -31,22 +31,22 @@ public class TimeRequiredScript : MonoBehaviour {
 		if (!islevelfailed) {
 			// Calculate Mins and Secs after subtracting delta time from the total time
 			time -= Time.deltaTime;
-			// These use time2 from the previous frame, so the label lags one frame behind the
+			// These use secondsLeft from the previous frame, so the label lags one frame behind the
 			// countdown.
-			minutes = time2 / 60;
-			seconds = time2 % 60;
+			minutes = secondsLeft / 60;
+			seconds = secondsLeft % 60;
 		}
 
 		// Logic to write the players time left, Does not write time if it is below zero
-		if (time2 >= 0&&!islevelfailed) {
-			// The cast truncates toward zero, so time2 only goes negative once time reaches -1 or
+		if (secondsLeft >= 0&&!islevelfailed) {
+			// The cast truncates toward zero, so secondsLeft only goes negative once time reaches -1 or
 			// below, which is about a second after zero.
-			time2 = (int) time;
+			secondsLeft = (int) time;
 			timerLabel.text = string.Format ("{0:0}:{1:00}", minutes, seconds);
 		}
 
 		// Player time up, show the level failled game object and stop the game
-		if (time2 < 0 && !islevelfailed) {
+		if (secondsLeft < 0 && !islevelfailed) {
 			islevelfailed = true;
 			levelfailedtext.SetActive (true);
 			AudioListener.pause = true;
