@@ -29,8 +29,8 @@ public class DataHandler : MonoBehaviour {
         carSel = 1;
     }
 	
-	public void selectCar (int a)
+	public void selectCar (int carNumber)
     {
-        carSel = a;
+        carSel = carNumber;
     }
 }

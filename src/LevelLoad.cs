@@ -8,8 +8,8 @@ public LevelLoad(){
 		/// <summary>
 		/// Loads by build index, so this depends on the order of scenes in the build settings.
 		/// </summary>
-		public void LoadLevel(int a){
-				Application.LoadLevel (a);}
+		public void LoadLevel(int buildIndex){
+				Application.LoadLevel (buildIndex);}
 		public void Quit(){
                 // The ad is shown only if one is loaded; the scene change never waits for it.
                 if (HZInterstitialAd.IsAvailable())

@@ -198,25 +198,25 @@ public class ScoreManager : MonoBehaviour
         PlayerPrefs.SetInt("Totallscore", scorecount);
         scoretext.text = scorecount.ToString();
     }
-    public void enemyscore(int a)
+    public void enemyscore(int score)
     {
         
-        enemyscorecount += a;
+        enemyscorecount += score;
         PlayerPrefs.SetInt("enemy1score", enemyscorecount);
     }
-    public void enemyscore1(int a)
+    public void enemyscore1(int score)
     {
 
-        enemyscorecount1 += a;
+        enemyscorecount1 += score;
         PlayerPrefs.SetInt("enemy2score",enemyscorecount1);
     }
-    public void enemyscore2(int a)
+    public void enemyscore2(int score)
     {
-        enemyscorecount2 += a;
+        enemyscorecount2 += score;
         PlayerPrefs.SetInt("enemy3score", enemyscorecount2);
     }
-    public void enemyscore3(int a){
-        enemyscorecount3 += a;
+    public void enemyscore3(int score){
+        enemyscorecount3 += score;
         PlayerPrefs.SetInt("enemy4score", enemyscorecount3);
     }
 }
