@@ -71,7 +71,7 @@ namespace UnityEngine
             activeSelf = value;
             if (was == activeInHierarchy) return;
             foreach (var b in GetComponentsInChildren<MonoBehaviour>())
-                if (!value) Host.routines.RemoveAll(r => ReferenceEquals(r.b, b));
+                if (!value) Host.routines.RemoveAll(r => ReferenceEquals(r.owner, b));
                 else if (b.gameObject.activeInHierarchy) b.Activate();
         }
 
@@ -117,7 +117,7 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine) => Host.Run(this, routine);
         public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Send(methodName));
-        public void StopCoroutine(IEnumerator routine) => Host.routines.RemoveAll(r => r.e == routine);
+        public void StopCoroutine(IEnumerator routine) => Host.routines.RemoveAll(r => r.body == routine);
         public void Invoke(string methodName, float time) => Host.timers.Add((this, methodName, Time.time + time));
         public static void print(object message) => Debug.Log(message);
     }
@@ -208,23 +208,23 @@ namespace UnityEngine
         public static string[] BuildOrder = new string[0];
         internal static readonly List<Object> doomed = new List<Object>();
         internal static readonly List<Routine> routines = new List<Routine>();
-        internal static readonly List<(MonoBehaviour b, string name, float at)> timers = new List<(MonoBehaviour, string, float)>();
+        internal static readonly List<(MonoBehaviour owner, string name, float at)> timers = new List<(MonoBehaviour, string, float)>();
         static int frame;
 
-        internal class Routine { public MonoBehaviour b; public IEnumerator e; public float at; public int frame; }
+        internal class Routine { public MonoBehaviour owner; public IEnumerator body; public float at; public int frame; }
 
-        internal static void Run(MonoBehaviour b, IEnumerator e)
+        internal static void Run(MonoBehaviour owner, IEnumerator body)
         {
-            var r = new Routine { b = b, e = e };
+            var r = new Routine { owner = owner, body = body };
             routines.Add(r);
             Step(r);
         }
 
         static void Step(Routine r)
         {
-            if (!r.e.MoveNext()) { routines.Remove(r); return; }
+            if (!r.body.MoveNext()) { routines.Remove(r); return; }
             r.frame = frame;
-            r.at = r.e.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
+            r.at = r.body.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
         }
 
         /// <summary>Runs a frame of dt seconds: Start, Update, timers, coroutines, then destroys and scene loads.</summary>
@@ -236,7 +236,7 @@ namespace UnityEngine
             var live = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (var b in live) if (!b.started && b.live) { b.started = true; b.Send("Start"); }
             foreach (var b in live) if (b.started && b.live) b.Send("Update");
-            foreach (var t in timers.Where(t => t.at <= Time.time).ToList()) { timers.Remove(t); t.b.Send(t.name); }
+            foreach (var t in timers.Where(t => t.at <= Time.time).ToList()) { timers.Remove(t); t.owner.Send(t.name); }
             foreach (var r in routines.Where(r => r.frame < frame && r.at <= Time.time).ToList())
                 if (routines.Contains(r)) Step(r);
             foreach (var o in doomed.ToList()) Kill(o);
@@ -264,8 +264,8 @@ namespace UnityEngine
             else if (o is Component c)
             {
                 c.gameObject.components.Remove(c);
-                routines.RemoveAll(r => ReferenceEquals(r.b, c));
-                timers.RemoveAll(t => ReferenceEquals(t.b, c));
+                routines.RemoveAll(r => ReferenceEquals(r.owner, c));
+                timers.RemoveAll(t => ReferenceEquals(t.owner, c));
             }
         }
     }
